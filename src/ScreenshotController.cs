@@ -78,18 +78,18 @@ public class ScreenshotController : MonoBehaviour
 		}
 		
 		if (Input.GetKeyDown(KeyCode.P)) {
-			SaveScreenshotToFile("Screenshot.png");
+			Destroy(SaveScreenshotToFile("Screenshot.png"));
 		}
 		
 		if(takeScreenshot){
-			SaveScreenshotToFile("Screenshot.png");
+			Destroy(SaveScreenshotToFile("Screenshot.png"));
 			takeScreenshot = false;
 		}
 		
 		// Saves at most one frame every 1/24 s, and never more than one per rendered frame;
 		// numbered names keep sequence frames apart.
 		if(_shouldTakeScreenshotSequence && Time.time - _lastScreenshotTime > _screenshotInterval){
-			SaveScreenshotToFile("Screenshot"+_screenshotIdx+".png");
+			Destroy(SaveScreenshotToFile("Screenshot"+_screenshotIdx+".png"));
 			_screenshotIdx++;
 
 			_lastScreenshotTime = Time.time;

@@ -44,6 +44,7 @@ public class SwipeAndScreenshotTests
         Assert.True(File.Exists("Screenshot" + (shots - 1) + ".png"));
         Play.Key(KeyCode.J, 30);
         Assert.Equal(shots + 1, Directory.GetFiles(".", "Screenshot*.png").Length);
+        Assert.Equal(0, Texture.live);
         Directory.SetCurrentDirectory(back);
         Directory.Delete(folder, true);
     }

@@ -11,7 +11,7 @@ public class Object
     public string name;
 
     /// <summary>The garbage collector frees it here.</summary>
-    public static void Destroy(Object obj) { }
+    public static void Destroy(Object obj) => Texture.live -= obj is Texture ? 1 : 0;
 }
 
 public class ScriptableObject : Object

@@ -23,6 +23,7 @@ public class Camera : Component
 
 public class Texture : Object
 {
+    public static int live;
     public readonly int width, height;
     /// <summary>RGBA, bottom row first.</summary>
     internal readonly byte[] pixels;
@@ -32,6 +33,7 @@ public class Texture : Object
         this.width = width;
         this.height = height;
         pixels = new byte[width * height * 4];
+        live++;
     }
 }
 
