@@ -69,7 +69,7 @@ public class LongPressController : MonoBehaviour {
 				isTouch = true;
 				Touch touch = touches [touchIdx];
 
-				Vector2 touchPos = new Vector2 (touch.position.x, touch.position.y);
+				Vector2 touchPos = touch.position;
 
 				if (touch.phase == TouchPhase.Began) {
 					_downTouchPos = touchPos;

@@ -37,7 +37,7 @@ public class SwipeController : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             float swipeDist = Mathf.Abs(Input.mousePosition.x - mouseDownXPos);
-            float swipeDistNormalized = swipeDist / (float)Screen.width;
+            float swipeDistNormalized = swipeDist / Screen.width;
             float swipeTime = Time.time - mouseDownTime;
             // Screen widths per second, e.g. 0.3 of the width in 0.2 s gives 1.5, which counts as
             // a swipe.
