@@ -22,16 +22,16 @@ public class ScreenshotController : MonoBehaviour
         int width = Camera.main.pixelWidth;
         int height = Camera.main.pixelHeight;
 
-        Camera testCamera = Camera.main;
+        Camera mainCamera = Camera.main;
 
         // Renders the main camera offscreen at its own pixel size, so the image does not depend on
         // what is currently shown on screen.
         RenderTexture screenshotTexture = new RenderTexture(width, height, 32);
-        testCamera.targetTexture = screenshotTexture;
+        mainCamera.targetTexture = screenshotTexture;
 
         Texture2D snap = new Texture2D(width, height, TextureFormat.ARGB32, false);
 
-        testCamera.Render();
+        mainCamera.Render();
 
         // ReadPixels copies from the active render texture, so this must be set before the read.
         RenderTexture.active = screenshotTexture;
@@ -40,7 +40,7 @@ public class ScreenshotController : MonoBehaviour
 
         // Gives the camera back to the screen and frees the temporary texture; the caller owns the
         // Texture2D it gets back.
-        testCamera.targetTexture = null;
+        mainCamera.targetTexture = null;
         RenderTexture.active = null;
         Destroy(screenshotTexture);
 
